@@ -1,0 +1,497 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class GraphicsInterface : MonoBehaviour
+{
+	public Text lifes;
+
+	public Text missiles;
+
+	public Text scores;
+
+	public Text lefts;
+
+	[NonSerialized]
+	public static float bossHealth = 1f;
+
+	[NonSerialized]
+	public static bool showGameOver;
+
+	[NonSerialized]
+	public static bool showBonus;
+
+	[NonSerialized]
+	public static bool showPerfect;
+
+	public Text infoBoss;
+
+	public Image infoImage;
+
+	public GameObject canvasInfoBoss;
+
+	public Texture2D GUIHeartTexture;
+
+	public Texture2D GUICounterTexture;
+
+	public Texture2D GUINuclearTexture;
+
+	public GUISkin interfaceBossInfo;
+
+	public GUISkin interfaceWindowPopup;
+
+	public Simulator simulator;
+
+	public Ship ship;
+
+	public Texture blackAlpha;
+
+	public Texture firebarBottom;
+
+	public Texture firebarScale;
+
+	public GUIStyle style;
+
+	public FadeTexture fade;
+
+	public GameObject panelBossInfo;
+
+	private Texture captainTexture;
+
+	private float textureHeight;
+
+	private float textureWidth;
+
+	private int initX;
+
+	private int initY;
+
+	private int finalY;
+
+	private float margin;
+
+	private string numOfLifes;
+
+	private string numOfCounters;
+
+	private string numOfNuclears;
+
+	private Rect rectScore;
+
+	private Rect rectBonus;
+
+	private float scoreInitX;
+
+	private float scoreFinalX;
+
+	private float scoreWidth;
+
+	private int counter;
+
+	private object[] bossTextures;
+
+	private int showBonusCounter;
+
+	private Rect healthBar;
+
+	private bool isFirstFade;
+
+	private bool showingFade;
+
+	public GraphicsInterface()
+	{
+		this.showBonusCounter = 300000;
+	}
+
+	public virtual void Start()
+	{
+		float num = 0.04f;
+		TextLibrary.Initialize();
+		WindowManager.Initialize();
+		GameManager.Initialize();
+		this.canvasInfoBoss.SetActive(false);
+		this.panelBossInfo.SetActive(false);
+		this.fade.fadeOffFinished += new FadeTexture.FadeOffFinished(this.FadeOffFinished);
+		this.fade.fadeOnFinished += new FadeTexture.FadeOnFinished(this.FadeOnFinished);
+		GraphicsInterface.showGameOver = false;
+		GraphicsInterface.showBonus = false;
+		GraphicsInterface.showPerfect = false;
+		this.showingFade = false;
+		this.bossTextures = Resources.LoadAll("Textures-boss", typeof(Sprite));
+		float num2 = (float)Screen.width;
+		float num3 = num2 / 480f;
+		this.textureHeight = 10f * num3;
+		this.textureWidth = 10f * num3;
+		this.initX = Screen.width / 19 + 4;
+		this.initY = -20;
+		this.finalY = (int)num;
+		this.margin = (float)(Screen.width / 40) + this.textureWidth;
+		this.scoreWidth = (float)(21 * Screen.width / 100);
+		this.scoreInitX = (float)Screen.width - this.margin;
+		this.scoreFinalX = (float)Screen.width - this.scoreWidth;
+		this.rectScore = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
+		this.rectBonus = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
+		int num4 = Screen.width / 4;
+		int num5 = num4 / 2;
+		int num6 = num4 / 20;
+		this.healthBar = new Rect((float)(2 * Screen.width / 3 - num5 - num5 / 2), (float)num6 * 4.6f, (float)num4, (float)num6);
+	}
+
+	public virtual void UpdateScore()
+	{
+		if (this.scoreInitX != this.scoreFinalX)
+		{
+			this.scoreInitX = Mathf.Lerp(this.scoreInitX, this.scoreFinalX, 0.1f);
+			this.rectScore.x = this.scoreInitX;
+			this.rectBonus.x = this.scoreInitX - (float)(Screen.width / 9);
+		}
+		if (global::GameManager.currentScore < global::Simulator.desireScore && (float)(this.counter % 1) == 0f)
+		{
+			int num = 10;
+			if ((float)(global::Simulator.desireScore - global::GameManager.currentScore) <= 100f)
+			{
+				global::GameManager.currentScore += num;
+			}
+			else
+			{
+				global::GameManager.currentScore += (global::Simulator.desireScore - global::GameManager.currentScore) / 2;
+			}
+			if (global::GameManager.currentScore > global::Simulator.desireScore)
+			{
+				global::GameManager.currentScore = global::Simulator.desireScore;
+			}
+		}
+		this.lefts.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object)Simulator.SUBMARINES_DEFEATED, "/"), (object)Simulator.SUBMARINES_LEVEL_LIMIT);
+	}
+
+	public virtual void UpdateInterfaceIcons()
+	{
+		this.initY = (int)Mathf.Lerp((float)this.initY, (float)this.finalY, 0.1f);
+	}
+
+	public virtual void Update()
+	{
+		if (global::Simulator.state == global::Simulator.STATE_PLAYING)
+		{
+			if (Input.GetKeyDown(KeyCode.Escape))
+			{
+				this.Pause();
+			}
+			int num = this.counter;
+			this.counter = num + 1;
+			if (num > 10000)
+			{
+				this.counter = 0;
+			}
+			this.UpdateScore();
+			this.UpdateInterfaceIcons();
+		}
+	}
+
+	public virtual void Pause()
+	{
+		global::Simulator.state = global::Simulator.STATE_PAUSED;
+		this.Invoke("TimeScaleZero", 0.5f);
+	}
+
+	public virtual void TimeScaleZero()
+	{
+		Time.timeScale = 0f;
+	}
+
+	public virtual void SetLifes(string _lifes)
+	{
+		this.numOfLifes = _lifes;
+	}
+
+	public virtual void SetCounter(string _counter)
+	{
+		this.numOfCounters = _counter;
+	}
+
+	public virtual void SetNuclear(string _nuclear)
+	{
+		this.numOfNuclears = _nuclear;
+	}
+
+	public virtual void SendChanges()
+	{
+		this.numOfLifes = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentLifes));
+		this.numOfCounters = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentCounters));
+		this.numOfNuclears = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentNuclears));
+	}
+
+	public virtual string GetStringCustomized(int num)
+	{
+		return (num < 10) ? Boo.Lang.Runtime.RuntimeServices.op_Addition("0", (object)num) : Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)num);
+	}
+
+	public virtual void Post()
+	{
+		Application.OpenURL(GameManager.GenerateScoreString());
+	}
+
+	public virtual void WindowPost(int windowID)
+	{
+		GUI.skin = this.interfaceWindowPopup;
+		this.SetSkinFont(GUI.skin, FontsManager.FONT_SMALL);
+		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_POST), new GUILayoutOption[0]);
+		if (GUI.Button(WindowManager.rectButtonYesBig, TextLibrary.GetString(TextLibrary.TEXT_YES)))
+		{
+			global::GameManager.SetRankedScore();
+			this.Post();
+			global::Simulator.state = global::Simulator.STATE_RETRY;
+			Time.timeScale = 1f;
+		}
+		if (GUI.Button(WindowManager.rectButtonNoBig, TextLibrary.GetString(TextLibrary.TEXT_NO)))
+		{
+			global::Simulator.state = global::Simulator.STATE_RETRY;
+			Time.timeScale = 1f;
+		}
+	}
+
+	public virtual void WindowSave(int windowID)
+	{
+		GUI.skin = this.interfaceWindowPopup;
+		this.SetSkinFont(GUI.skin, FontsManager.FONT_SMALL);
+		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_SAVE), new GUILayoutOption[0]);
+		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
+		{
+			global::GameManager.SaveProgress();
+			this.simulator.RequestFinishLevel();
+			Time.timeScale = 1f;
+			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			AdmobLauncherInterstitial.RequestIntesticial();
+		}
+		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
+		{
+			this.simulator.RequestFinishLevel();
+			Time.timeScale = 1f;
+			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			AdmobLauncherInterstitial.RequestIntesticial();
+		}
+	}
+
+	public virtual void WindowBackToMenu(int windowID)
+	{
+		GUI.skin = this.interfaceWindowPopup;
+		this.SetSkinFont(GUI.skin, FontsManager.FONT_SMALL);
+		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_BACK_MENU), new GUILayoutOption[0]);
+		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
+		{
+			global::Simulator.state = global::Simulator.STATE_BACK_TO_MENU;
+			Time.timeScale = 1f;
+		}
+		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
+		{
+			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			Time.timeScale = 1f;
+		}
+	}
+
+	public virtual void WindowRetry(int windowID)
+	{
+		GUI.skin = this.interfaceWindowPopup;
+		this.SetSkinFont(GUI.skin, FontsManager.FONT_SMALL);
+		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_RETRY), new GUILayoutOption[0]);
+		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
+		{
+			global::GameManager.currentScore = this.simulator.initialScoreThisLevel;
+			global::GameManager.currentLifes = this.simulator.initialLifesThisLevel;
+			global::GameManager.currentCounters = this.simulator.initialCountersThisLevel;
+			global::GameManager.currentNuclears = this.simulator.initialNuclearsThisLevel;
+			Application.LoadLevel(global::GameManager.LOAD_LEVELS);
+			Time.timeScale = 1f;
+		}
+		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
+		{
+			global::Simulator.state = global::Simulator.STATE_BACK_TO_MENU;
+			Time.timeScale = 1f;
+		}
+	}
+
+	public virtual void WindowBossInfo(int windowID)
+	{
+		GUI.skin = this.interfaceBossInfo;
+		this.SetSkinFont(GUI.skin, FontsManager.FONT_SMALL);
+		object obj = this.bossTextures[this.simulator.bossLevel - 1];
+		if (!(obj is Texture))
+		{
+			obj = RuntimeServices.Coerce(obj, typeof(Texture));
+		}
+		this.captainTexture = (Texture)obj;
+		GUI.DrawTexture(WindowManager.rectScreen, this.captainTexture, ScaleMode.StretchToFill);
+		GUI.Label(WindowManager.rectTextOnImageAndText, TextLibrary.GetString(TextLibrary.TEXT_FIRST_BOSS_ID + this.simulator.bossLevel));
+		Time.timeScale = 0f;
+		if (GUI.Button(WindowManager.rectButtonClose, WindowManager.closeTexture))
+		{
+			Time.timeScale = 1f;
+			global::Simulator.state = global::Simulator.STATE_PLAYING;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (global::Simulator.state != global::Simulator.STATE_OPENING && global::Simulator.state != global::Simulator.STATE_BOSS_INFO && global::Simulator.state != global::Simulator.STATE_NEXT_LEVEL && global::Simulator.state != global::Simulator.STATE_BACK_TO_MENU)
+		{
+			this.SetFont(FontsManager.FONT_SMALL);
+			this.SendChanges();
+			this.lifes.text = this.numOfLifes.ToString();
+			this.missiles.text = this.numOfNuclears.ToString();
+			this.scores.text = CustomTools.GetScoreDigit(global::GameManager.currentScore);
+			if (this.simulator.isBossLevel && !this.simulator.isMiniBossLevel)
+			{
+				float num = this.healthBar.width * (1f - GraphicsInterface.bossHealth);
+				Rect position = new Rect(this.healthBar.x, this.healthBar.y, this.healthBar.width - num, this.healthBar.height);
+				GUI.DrawTexture(this.healthBar, this.firebarBottom);
+				GUI.DrawTexture(position, this.firebarScale);
+			}
+			if (global::Simulator.SCORE_BONUS > 1)
+			{
+				GUI.Label(this.rectBonus, Boo.Lang.Runtime.RuntimeServices.op_Addition("x", (object)Simulator.SCORE_BONUS), style);
+			}
+			if (global::Simulator.state == global::Simulator.STATE_PAUSED)
+			{
+				GUI.skin = this.interfaceWindowPopup;
+				GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+				GUILayout.Window(0, WindowManager.rectPopupWindow, new GUI.WindowFunction(WindowBackToMenu), string.Empty, new GUILayoutOption[0]);
+			}
+			else
+			{
+				if (global::GraphicsInterface.showPerfect)
+				{
+					this.SetFont(FontsManager.FONT_BIG);
+					GUI.Label(WindowManager.rectPopupWindow, TextLibrary.GetString(TextLibrary.TEXT_PERFECT), style);
+					this.SetFont(FontsManager.FONT_SMALL);
+					GUI.Label(new Rect(WindowManager.rectPopupWindow.x, WindowManager.rectPopupWindow.y + 58f * WindowManager.rectPopupWindow.height / 100f, WindowManager.rectPopupWindow.width, WindowManager.rectPopupWindow.height), TextLibrary.GetString(TextLibrary.TEXT_DOUBLE), style);
+				}
+				else
+				{
+					if (global::GraphicsInterface.showGameOver)
+					{
+						this.SetFont(FontsManager.FONT_BIG);
+						GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+						GUI.Label(WindowManager.rectPopupWindow, TextLibrary.GetString(TextLibrary.TEXT_GAME_OVER), style);
+					}
+				}
+			}
+		}
+		if (global::Simulator.state == global::Simulator.STATE_OPENING)
+		{
+			if (this.simulator.isBossLevel)
+			{
+				GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+			}
+		}
+		else
+		{
+			if (global::Simulator.state == global::Simulator.STATE_BOSS_INFO)
+			{
+				Image image = this.infoImage;
+				object obj = this.bossTextures[this.simulator.bossLevel - 1];
+				if (!(obj is Sprite))
+				{
+					obj = RuntimeServices.Coerce(obj, typeof(Sprite));
+				}
+				image.sprite = (Sprite)obj;
+				this.infoBoss.text = TextLibrary.GetString(TextLibrary.TEXT_FIRST_BOSS_ID + this.simulator.bossLevel);
+				if (!this.showingFade)
+				{
+					this.showingFade = true;
+					this.isFirstFade = true;
+					this.panelBossInfo.SetActive(false);
+					this.canvasInfoBoss.SetActive(true);
+					this.fade.gameObject.SetActive(true);
+					this.fade.SetColorOff();
+					this.fade.FadeOn();
+				}
+			}
+			else
+			{
+				if (global::Simulator.state == global::Simulator.STATE_SAVE_PROGRESS)
+				{
+					GUI.skin = this.interfaceWindowPopup;
+					GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+					GUILayout.Window(0, WindowManager.rectPopupWindow, new GUI.WindowFunction(WindowSave), string.Empty, new GUILayoutOption[0]);
+				}
+				else
+				{
+					if (global::Simulator.state == global::Simulator.STATE_RETRY)
+					{
+						GUI.skin = this.interfaceWindowPopup;
+						GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+						GUILayout.Window(0, WindowManager.rectPopupWindow, new GUI.WindowFunction(WindowRetry), string.Empty, new GUILayoutOption[0]);
+					}
+					else
+					{
+						if (global::Simulator.state == global::Simulator.STATE_POST)
+						{
+							GUI.skin = this.interfaceWindowPopup;
+							GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
+							GUILayout.Window(0, WindowManager.rectPopupWindowBig, new GUI.WindowFunction(WindowPost), string.Empty, new GUILayoutOption[0]);
+						}
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void SetFont(int fontId)
+	{
+		this.style.font = FontsManager.fonts[fontId];
+	}
+
+	public virtual void SetSkinFont(GUISkin skin, int fontId)
+	{
+		skin.label.font = FontsManager.fonts[fontId];
+		skin.window.font = FontsManager.fonts[fontId];
+		skin.button.font = FontsManager.fonts[fontId];
+	}
+
+	public virtual void ClickToCloseInfoBoss()
+	{
+		this.fade.gameObject.SetActive(true);
+		this.fade.FadeOn();
+	}
+
+	public virtual void CloseInfoBoss()
+	{
+		this.canvasInfoBoss.SetActive(false);
+		Time.timeScale = 1f;
+		global::Simulator.state = global::Simulator.STATE_PLAYING;
+		this.showingFade = false;
+	}
+
+	public virtual void FadeOffFinished()
+	{
+		if (this.isFirstFade)
+		{
+			this.fade.gameObject.SetActive(false);
+			this.isFirstFade = false;
+		}
+		else
+		{
+			this.CloseInfoBoss();
+		}
+	}
+
+	public virtual void FadeOnFinished()
+	{
+		if (this.isFirstFade)
+		{
+			this.panelBossInfo.SetActive(true);
+			this.fade.FadeOff();
+		}
+		else
+		{
+			this.panelBossInfo.SetActive(false);
+			this.fade.FadeOff();
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
