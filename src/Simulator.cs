@@ -542,7 +542,7 @@ public class Simulator : MonoBehaviour {
 				unLocked = true;
 			}
 			
-		}else if(state == STATE_PLAYING && !Config.LITE_VERSION){
+		}else if(state == STATE_PLAYING && !GameManager.IS_DEMO){
 			if(!Achievement.UNL_GLORIOUS && GameManager.currentLifes - initialLifesThisLevel >= 2){
 				Achievement.UNL_GLORIOUS = true;
 				PlayerPrefs.SetInt("UNL_GLORIOUS",1);
@@ -553,7 +553,7 @@ public class Simulator : MonoBehaviour {
 				unLocked = true;
 			}else if(!Achievement.UNL_MR_ACCURACY_2 && SCORE_BONUS >= 20){
 				Achievement.UNL_MR_ACCURACY_2 = true;
-				PlayerPrefs.SetInt("MR_ACCURACY_2",1);
+				PlayerPrefs.SetInt("UNL_MR_ACCURACY_2",1);
 				unLocked = true;
 			}else if(!Achievement.UNL_SHIELD && NUCLEAR_DESTROYED >= 3){
 				Achievement.UNL_SHIELD = true;

@@ -324,7 +324,9 @@ public class TextLibrary : MonoBehaviour
 				// Double
 "(x 2 puan)",
 				// Retry
-"Tekrar oyna?"
+"Tekrar oyna?",
+				// Scores
+"PUANLAR"
 			});
 			
 			// Assign the language

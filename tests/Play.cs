@@ -1,0 +1,99 @@
+// Plays the example's scenes on the engine stand-in as a player would, one test at a time: each test
+// gets its own PlayerPrefs file and the statics that the game keeps across scenes set afresh.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+	readonly StringWriter screen = new StringWriter();
+	readonly string prefs = Path.GetTempFileName();
+
+	protected Play()
+	{
+		PlayerPrefs.path = prefs;
+		Engine.output = screen;
+		typeof(GameManager).GetField("isInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		TextLibrary.isInitialized = false;
+		WindowManager.isInitialized = false;
+		HelpManager.FIST_TIME = true;
+		Simulator.state = Simulator.STATE_OPENING;
+		GameManager.IS_DEMO = false;
+		Application.systemLanguage = SystemLanguage.English;
+		Application.internetReachability = NetworkReachability.NotReachable;
+		UnityEngine.Random.generator = new System.Random(1);
+		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		Engine.output = Console.Out;
+		File.Delete(prefs);
+	}
+
+	protected string Screen => screen.ToString();
+
+	protected void Run(params string[] commands)
+	{
+		foreach (var command in commands) Host.Run(command);
+	}
+
+	protected static T Find<T>() where T : Component =>
+		Engine.Objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c);
+
+	protected static List<T> All<T>() where T : Component =>
+		Engine.Objects.Select(o => o.GetComponent<T>()).Where(c => c).ToList();
+
+	protected static Ship Ship => Find<Ship>();
+
+	// From the menu into the play of a level: a new game, or the progress saved in PlayerPrefs.
+	protected void Begin(int level = 0, int lifes = 10, int nuclears = 10, int score = 0)
+	{
+		if (level > 0)
+			foreach (var (key, value) in new[] { ("storedLevel", level), ("storedScore", score), ("storedLifes", lifes), ("storedCounters", 10), ("storedNuclears", nuclears) })
+				PlayerPrefs.SetInt(key, value);
+		Host.Start(0);
+		Run("wait 70", level > 0 ? "press continue" : "press start", "wait 70", "press help", "wait 200");
+	}
+
+	// The centre of a GUI texture's rect, as `objects` shows it.
+	protected void Click(string button)
+	{
+		var o = Engine.Find(button);
+		var p = o.transform.position;
+		var t = o.GetComponent<GUITexture>();
+		Run($"click {(int)(p.x * 1024 + t.pixelInset.x + t.pixelInset.width / 2)} {(int)(p.y * 768 + t.pixelInset.y + t.pixelInset.height / 2)}");
+	}
+
+	// Steers the ship over the nearest living submarine and drops charges where it will be.
+	protected void Hunt(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++)
+		{
+			var ship = Ship.transform.position.x;
+			var target = All<Submarine>().Where(s => s.IsAlive() && System.Math.Abs(s.transform.position.x) < 9)
+				.OrderBy(s => System.Math.Abs(s.transform.position.x - ship)).FirstOrDefault();
+			if (target == null) { Run("wait 1"); continue; }
+			float ahead = target.transform.position.x + (target.currentDirection == GameManager.DIRECTION_RIGHT ? 1 : -1) * target.currentSpeed * 1.4f;
+			if (System.Math.Abs(ahead - ship) < 0.5f) Click("buttonCharge");
+			else Run(ahead > ship ? "key right" : "key left");
+		}
+	}
+
+	// An enemy missile that a launcher fires, here from under the ship.
+	protected static GameObject FireAtShip(bool nuclear, float below = 3)
+	{
+		var sim = Find<Simulator>();
+		var squadron = (nuclear ? sim.submarine_3 : sim.submarine_0).GetComponent<SquadronManager>();
+		var missile = squadron.planes[0].transform.GetChild(0).GetComponent<Launcher>().@object;
+		return UnityEngine.Object.Instantiate(missile, Ship.transform.position - new Vector3(0, below, 0), Quaternion.identity);
+	}
+
+	protected static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
+}
