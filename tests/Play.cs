@@ -62,6 +62,20 @@ public abstract class Play : IDisposable
 		Run("wait 70", level > 0 ? "press continue" : "press start", "wait 70", "press help", "wait 200");
 	}
 
+	// The level scene at a level, after the help of the run's first level, once it has faded in.
+	protected Simulator Level(int level)
+	{
+		GameManager.Initialize();
+		GameManager.currentLevel = level;
+		HelpManager.FIST_TIME = false;
+		Host.Start(1);
+		Run("wait 200");
+		return Find<Simulator>();
+	}
+
+	protected static GameObject Spawn(GameObject prefab, float x, float y) =>
+		UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+
 	// The centre of a GUI texture's rect, as `objects` shows it.
 	protected void Click(string button)
 	{
