@@ -1,5 +1,6 @@
 // Reads the player's commands and runs frames on the engine stand-in, as the device would.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -7,6 +8,7 @@ public static class Host
 {
 	public static void Start(int scene)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		Engine.LoadScene(scene);
 	}

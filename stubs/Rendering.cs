@@ -34,7 +34,7 @@ namespace UnityEngine
 	{
 		public Vector3 size = Vector3.one;
 		Material own;
-		public Material material { get => own ??= new Material(); set => own = value; }
+		public Material material => own ??= new Material();
 		public Material[] materials => new[] { material };
 		public Bounds bounds => new Bounds(transform.position, size);
 	}
@@ -47,7 +47,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public Vector3 size = Vector3.one;
-		public bool enabled = true;
 
 		internal bool Overlaps(Collider o)
 		{
@@ -166,7 +165,6 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-		public Font font;
 	}
 
 	public class Image : Behaviour

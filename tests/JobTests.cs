@@ -204,6 +204,7 @@ public class JobTests : Play
 		Run("click 358 304");
 		Assert.Contains("ad interstitial requested", Screen);
 		Assert.Equal((6, 300), (PlayerPrefs.GetInt("storedLevel"), PlayerPrefs.GetInt("storedScore")));
+		Assert.True(GameManager.allowContinue);
 		Run("wait 400");
 		Assert.Contains("text levelInfo: LEVEL 6", Screen);
 		Assert.Equal(6, GameManager.currentLevel);
