@@ -200,6 +200,7 @@ public static class Scenes
 		rise.currentDirection = GameManager.DIRECTION_UP;
 		rise.currentSpeed = 1.5f;
 		pow.AddComponent<DestroyOutOfCamera>().timeLife = 10;
+		Make("effectExplosion", pow).AddComponent<ScheduleDestroyObject>().timeLife = 1;
 		Engine.Prefab(pow);
 
 		// Squadrons and bosses
