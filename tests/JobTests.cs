@@ -27,8 +27,7 @@ public class JobTests : Play
 			(SystemLanguage.Spanish, "COMENZAR", "PUNTUACIONES"), (SystemLanguage.French, "JOUEZ", "SCORES"),
 			(SystemLanguage.Turkish, "BASLA", "PUANLAR"), (SystemLanguage.Unknown, "START", "SCORES") })
 		{
-			typeof(GameManager).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
-			TextLibrary.isInitialized = false;
+			NewRun();
 			Application.systemLanguage = language;
 			Host.Start(0);
 			Run("wait 1");
@@ -280,7 +279,7 @@ public class JobTests : Play
 		Assert.True(Achievement.UNL_MR_ACCURACY_1 && Achievement.UNL_MR_ACCURACY_2);
 		Assert.Equal(1, PlayerPrefs.GetInt("UNL_MR_ACCURACY_2"));
 		Achievement.UNL_MR_ACCURACY_2 = false;
-		typeof(GameManager).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+		NewRun();
 		Host.Start(0);
 		Run("wait 1");
 		Assert.True(Achievement.UNL_MR_ACCURACY_2);

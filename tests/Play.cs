@@ -19,8 +19,7 @@ public abstract class Play : IDisposable
 	{
 		PlayerPrefs.path = prefs;
 		Engine.output = screen;
-		typeof(GameManager).GetField("isInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		TextLibrary.isInitialized = false;
+		NewRun();
 		WindowManager.isInitialized = false;
 		HelpManager.FIST_TIME = true;
 		Simulator.state = Simulator.STATE_OPENING;
@@ -29,6 +28,13 @@ public abstract class Play : IDisposable
 		Application.internetReachability = NetworkReachability.NotReachable;
 		UnityEngine.Random.generator = new System.Random(1);
 		Scenes.Register();
+	}
+
+	// A new run of the program: the game initializes itself again on its next scene.
+	protected static void NewRun()
+	{
+		typeof(GameManager).GetField("isInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		TextLibrary.isInitialized = false;
 	}
 
 	public void Dispose()

@@ -47,7 +47,7 @@ public class RuleTests : Play
 		Assert.False(GameManager.allowContinue);
 		(GameManager.currentLevel, GameManager.currentScore, GameManager.currentLifes) = (5, 300, 4);
 		GameManager.SaveProgress();
-		typeof(GameManager).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+		NewRun();
 		GameManager.Initialize();
 		Assert.Equal((1, 0), (GameManager.currentLevel, GameManager.currentScore));
 		Assert.True(GameManager.allowContinue);
@@ -199,5 +199,21 @@ public class RuleTests : Play
 		Assert.True(a.nextPlane == b && b.nextPlane == null);
 		b.ReceivingImpact(0, 9);
 		Assert.True(a.nextPlane == null);
+	}
+
+	[Fact]
+	public void AchievementsNeedTheNetworkAndTheirLevel()
+	{
+		Level(1);
+		Simulator.SCORE_BONUS = 20;
+		Run("wait 400");
+		Assert.False(Achievement.UNL_MR_ACCURACY_1);
+		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		Level(50);
+		Run("wait 70");
+		Simulator.state = Simulator.STATE_NEXT_LEVEL;
+		Run("wait 50");
+		Assert.True(Achievement.UNL_LIEUTENANT && !Achievement.UNL_COMMANDER);
+		Assert.Equal(1, PlayerPrefs.GetInt("UNL_LIEUTENANT"));
 	}
 }
