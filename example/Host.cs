@@ -51,7 +51,8 @@ public static class Host
 				{
 					var p = o.transform.position;
 					var t = o.GetComponent<GUITexture>();
-					string rect = t ? $" rect {p.x * Screen.width + t.pixelInset.x:0},{p.y * Screen.height + t.pixelInset.y:0},{t.pixelInset.width:0},{t.pixelInset.height:0}" : "";
+					var r = t ? t.GetScreenRect() : default;
+					string rect = t ? $" rect {r.x:0},{r.y:0},{r.width:0},{r.height:0}" : "";
 					Engine.Write($"object {o.name} {o.tag} {p}{rect}");
 				}
 				break;

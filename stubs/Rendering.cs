@@ -84,12 +84,13 @@ namespace UnityEngine
 		public Texture texture;
 
 		// The object's position is a fraction of the screen; the inset is in pixels from there.
-		public bool HitTest(Vector3 screenPosition)
+		public Rect GetScreenRect()
 		{
 			var p = transform.position;
-			var r = new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
-			return r.Contains(screenPosition);
+			return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 		}
+
+		public bool HitTest(Vector3 screenPosition) => GetScreenRect().Contains(screenPosition);
 	}
 
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }

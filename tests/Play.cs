@@ -85,10 +85,8 @@ public abstract class Play : IDisposable
 	// The centre of a GUI texture's rect, as `objects` shows it.
 	protected void Click(string button)
 	{
-		var o = Engine.Find(button);
-		var p = o.transform.position;
-		var t = o.GetComponent<GUITexture>();
-		Run($"click {(int)(p.x * 1024 + t.pixelInset.x + t.pixelInset.width / 2)} {(int)(p.y * 768 + t.pixelInset.y + t.pixelInset.height / 2)}");
+		var r = Engine.Find(button).GetComponent<GUITexture>().GetScreenRect();
+		Run($"click {(int)(r.x + r.width / 2)} {(int)(r.y + r.height / 2)}");
 	}
 
 	// Steers the ship over the nearest living submarine and drops charges where it will be.
