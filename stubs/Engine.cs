@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static void Write(string line) => output.WriteLine(frame + " " + line);
 
 		// The active objects of the scene, for the host's `objects` command and the tests.
-		public static IEnumerable<GameObject> Objects => objects.Where(o => o.activeInHierarchy).ToList();
+		public static List<GameObject> Objects => objects.Where(o => o.activeInHierarchy).ToList();
 
 		public static GameObject Find(string name) => objects.FirstOrDefault(o => o.name == name);
 
@@ -112,17 +112,17 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
-		static IEnumerable<MonoBehaviour> Running() =>
-			objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => !b.destroyed && b.isActiveAndEnabled);
+		static List<MonoBehaviour> Running() =>
+			Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed && b.isActiveAndEnabled).ToList();
 
 		public static void Frame()
 		{
 			frame++;
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
-			foreach (var b in Running().ToList())
+			foreach (var b in Running())
 				if (!b.started) { b.started = true; Send(b, "Start"); }
-			foreach (var b in Running().ToList())
+			foreach (var b in Running())
 				if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, "Update");
 			Triggers();
 			foreach (var t in invokes.ToList())
@@ -134,7 +134,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToList())
 				if (r.frame < frame && r.wake <= Time.time && routines.Contains(r)) Step(r);
 			GUI.Begin();
-			foreach (var b in Running().ToList())
+			foreach (var b in Running())
 				if (b.started) Send(b, "OnGUI");
 			ShowGui(GUI.End());
 			ShowTexts();
@@ -170,16 +170,20 @@ namespace UnityEngine
 		// Box triggers: both objects hear of an overlap when it begins.
 		static void Triggers()
 		{
-			var boxes = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+			var boxes = Objects.SelectMany(o => o.components.OfType<Collider>()).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 					if (boxes[i].Overlaps(boxes[j])) now.Add((boxes[i], boxes[j]));
-			foreach (var (a, b) in now)
+			void Tell(Collider self, Collider other)
 			{
-				if (touching.Contains((a, b))) continue;
-				foreach (var m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) if (!m.destroyed && m.isActiveAndEnabled) Send(m, "OnTriggerEnter", b);
-				foreach (var m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) if (!m.destroyed && m.isActiveAndEnabled) Send(m, "OnTriggerEnter", a);
+				foreach (var m in self.gameObject.components.OfType<MonoBehaviour>().ToList())
+					if (!m.destroyed && m.isActiveAndEnabled) Send(m, "OnTriggerEnter", other);
+			}
+			foreach (var (a, b) in now.Where(pair => !touching.Contains(pair)))
+			{
+				Tell(a, b);
+				Tell(b, a);
 			}
 			touching = now;
 		}
@@ -194,7 +198,7 @@ namespace UnityEngine
 
 		static void ShowTexts()
 		{
-			foreach (var o in objects.Where(o => o.activeInHierarchy).ToList())
+			foreach (var o in Objects)
 				foreach (var c in o.components)
 				{
 					string text = c is Text t && t.enabled ? t.text : c is GUIText g && g.enabled ? g.text : null;
