@@ -137,7 +137,7 @@ public static class Scenes
 		close.AddComponent<ButtonCustomized>();
 
 		// Sea
-		Box(Make("surface", null, 0, 15, "surface"), 80, 0.5f);
+		Box(Make("surface", null, 0, 16, "surface"), 80, 0.5f);
 		Box(Make("seabed", null, 0, -4, "seabed"), 80, 1);
 
 		// Effects
@@ -247,7 +247,7 @@ public static class Scenes
 		sim.boss_10 = Squadron("boss_10", 1, 2, 15, true, nuclearShot, explosion);
 
 		// Ship
-		var shipObject = Make("Ship", null, 0, 16, "ship");
+		var shipObject = Make("Ship", null, 0, 17, "ship");
 		Box(shipObject, 2, 1);
 		var ship = shipObject.AddComponent<Ship>();
 		ship.simulator = sim;

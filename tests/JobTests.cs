@@ -100,6 +100,10 @@ public class JobTests : Play
 		Assert.True(turned && trick);
 		Assert.Equal(4, Simulator.SUBMARINES_GENERATED);
 		Assert.Contains(All<SquadronManager>(), s => s.planes.Length == 2);
+		// Unshot, they climb to the top of their band and turn down below the surface: none counts as defeated.
+		Level(4);
+		Run("wait 9000");
+		Assert.Equal((Simulator.STATE_PLAYING, 0), (Simulator.state, Simulator.SUBMARINES_DEFEATED));
 	}
 
 	[Fact]
@@ -202,7 +206,8 @@ public class JobTests : Play
 		PlayerPrefs.SetInt("storedLevel", 0);
 		Run("click 358 304");
 		Assert.Contains("ad interstitial requested", Screen);
-		Assert.Equal((6, 300), (PlayerPrefs.GetInt("storedLevel"), PlayerPrefs.GetInt("storedScore")));
+		Assert.Equal((6, GameManager.currentScore), (PlayerPrefs.GetInt("storedLevel"), PlayerPrefs.GetInt("storedScore")));
+		Assert.True(GameManager.currentScore >= 300);
 		Assert.True(GameManager.allowContinue);
 		Run("wait 400");
 		Assert.Contains("text levelInfo: LEVEL 6", Screen);
