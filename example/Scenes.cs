@@ -142,10 +142,11 @@ public static class Scenes
 
 		// Effects
 		var smoke = Effect("effectSmoke", 3, typeof(AlphaControl));
-		smoke.GetComponent<AlphaControl>().rate = 0.2f;
-		smoke.GetComponent<AlphaControl>().alphaSpeed = 2;
-		smoke.GetComponent<AlphaControl>().maxAlpha = 1;
-		smoke.GetComponent<AlphaControl>().minAlpha = 0.4f;
+		var smokeAlpha = smoke.GetComponent<AlphaControl>();
+		smokeAlpha.rate = 0.2f;
+		smokeAlpha.alphaSpeed = 2;
+		smokeAlpha.maxAlpha = 1;
+		smokeAlpha.minAlpha = 0.4f;
 		var water = Effect("effectExplosionWater", 1, typeof(AnimatedTextureUV));
 		var hit = Effect("effectExplosionEndured", 1);
 		var explosion = Effect("effectExplosion", 1);

@@ -70,9 +70,10 @@ public class FadeTexture : MonoBehaviour
 
 	private void SetAlpha(float alpha)
 	{
-		Color color = GetComponent<Image>().color;
+		Image image = GetComponent<Image>();
+		Color color = image.color;
 		color.a = alpha;
-		GetComponent<Image>().color = color;
+		image.color = color;
 	}
 
 	public virtual void Main()

@@ -124,15 +124,17 @@ namespace UnityEngine
 
 		internal static List<string> End() => items;
 
+		internal static string Quote(string text) => "\"" + Engine.Escape(text) + "\"";
+
 		static Rect Place(Rect r) => new Rect(r.x + origin.x, r.y + origin.y, r.width, r.height);
 
 		public static void DrawTexture(Rect position, Texture image, ScaleMode mode = ScaleMode.StretchToFill) =>
 			items.Add("texture " + image?.name + " " + Place(position));
 
-		public static void Label(Rect position, string text) => items.Add("label \"" + Engine.Escape(text) + "\" " + Place(position));
+		public static void Label(Rect position, string text) => items.Add("label " + Quote(text) + " " + Place(position));
 		public static void Label(Rect position, string text, GUIStyle style) => Label(position, text);
 
-		public static bool Button(Rect position, string text) => Click(position, "\"" + Engine.Escape(text) + "\"");
+		public static bool Button(Rect position, string text) => Click(position, Quote(text));
 		public static bool Button(Rect position, Texture image) => Click(position, image?.name);
 
 		static bool Click(Rect position, string what)
@@ -157,7 +159,7 @@ namespace UnityEngine
 			return rect;
 		}
 
-		public static void Label(string text, params GUILayoutOption[] options) => GUI.items.Add("label \"" + Engine.Escape(text) + "\"");
+		public static void Label(string text, params GUILayoutOption[] options) => GUI.items.Add("label " + GUI.Quote(text));
 	}
 }
 

@@ -104,12 +104,15 @@ public abstract class Play : IDisposable
 		}
 	}
 
+	// The missile prefab that a squadron's launchers fire.
+	protected static GameObject Missile(GameObject squadron) =>
+		squadron.GetComponent<SquadronManager>().planes[0].transform.GetChild(0).GetComponent<Launcher>().@object;
+
 	// An enemy missile that a launcher fires, here from under the ship.
 	protected static GameObject FireAtShip(bool nuclear, float below = 3)
 	{
 		var sim = Find<Simulator>();
-		var squadron = (nuclear ? sim.submarine_3 : sim.submarine_0).GetComponent<SquadronManager>();
-		var missile = squadron.planes[0].transform.GetChild(0).GetComponent<Launcher>().@object;
+		var missile = Missile(nuclear ? sim.submarine_3 : sim.submarine_0);
 		return UnityEngine.Object.Instantiate(missile, Ship.transform.position - new Vector3(0, below, 0), Quaternion.identity);
 	}
 

@@ -130,7 +130,6 @@ public class RuleTests : Play
 	{
 		var sim = Level(1);
 		var weapon = (string name) => Engine.Find(name).GetComponent<GUIButtonControl>().weapon;
-		var pair = sim.submarine_3.GetComponent<SquadronManager>();
 		var squadron = Spawn(sim.submarine_3, 0, -4).GetComponent<SquadronManager>();
 		Run("wait 1");
 		Spawn(weapon("buttonNuclear"), squadron.planes[0].transform.position.x, 5.5f);
@@ -144,11 +143,11 @@ public class RuleTests : Play
 		Run("wait 10");
 		Assert.True(mine == null && sub.IsAlive());
 		Assert.Single(Engine.Objects, o => o.name == "explosionNuclear");
-		var nuclear = Spawn(pair.planes[0].transform.GetChild(0).GetComponent<Launcher>().@object, -6, 2);
+		var nuclear = Spawn(Missile(sim.submarine_3), -6, 2);
 		var charges = Spawn(weapon("buttonCharge"), -6, 3);
 		Run("wait 5");
 		Assert.True(nuclear != null);
-		var plain = Spawn(sim.submarine_0.GetComponent<SquadronManager>().planes[0].transform.GetChild(0).GetComponent<Launcher>().@object, 6, 2);
+		var plain = Spawn(Missile(sim.submarine_0), 6, 2);
 		Spawn(Engine.Find("explosionNuclear"), 6, 2.5f);
 		Run("wait 2");
 		Assert.True(plain == null);
