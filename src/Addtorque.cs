@@ -13,13 +13,16 @@ public class Addtorque : MonoBehaviour
 	public  float timeStopTorque;
 	private  Transform thisTransform;
 	
+	public Addtorque ()
+	{
+		torqueY = 30000;
+	}
+	
 	virtual public void Start ()
 	{
 		thisTransform = transform;
 		// A timeStopTorque of zero or less keeps the object spinning for good.
 		if (!(timeStopTorque <= 0))Invoke("Disable", timeStopTorque);
-		
-		torqueY = 30000;
 	}
 
 	virtual public void Update ()

@@ -35,9 +35,9 @@ public class AnimatedTextureUV : MonoBehaviour
 		int vIndex = index / uvAnimationTileX;
 	
 		// With the default 24 by 1 sheet at 10 fps and Time.time 3.05, index is 30 % 24 = 6, so
-		// offset is (-6/24, 1 - 1 - 0) = (-0.25, 0). Rows (vIndex) count down from the top of the
+		// offset is (6/24, 1 - 1 - 0) = (0.25, 0). Rows (vIndex) count down from the top of the
 		// texture.
-		offset = new Vector2 (-uIndex * size.x, 1.0f - size.y - vIndex * size.y); 
+		offset = new Vector2 (uIndex * size.x, 1.0f - size.y - vIndex * size.y); 
 	
 		GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
 		

@@ -198,7 +198,8 @@ public class GraphicsInterface : MonoBehaviour
 
 	public virtual void TimeScaleZero()
 	{
-		Time.timeScale = 0f;
+		if (global::Simulator.state == global::Simulator.STATE_PAUSED)
+			Time.timeScale = 0f;
 	}
 
 	public virtual void SetLifes(string _lifes)

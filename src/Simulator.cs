@@ -344,6 +344,8 @@ public class Simulator : MonoBehaviour {
 				case 10:
 					genSuba = Instantiate(boss_4, new Vector3(GetSubmarineX(boss_4),GetSubmarineY(),0), Quaternion.identity);
 					script = (SquadronManager) genSuba.GetComponent(typeof(SquadronManager));
+					SUBMARINES_ACTIVES += script.planes.Length;
+					SUBMARINES_GENERATED += script.planes.Length;
 					break;
 			}//end-switch
 			
@@ -402,18 +404,33 @@ public class Simulator : MonoBehaviour {
 				break;	
 			case 6:
 				genSuba = Instantiate(boss_6, new Vector3(GetSubmarineX(boss_6),way_2_Y,0), Quaternion.identity);
+				SUBMARINES_ACTIVES ++;
+				SUBMARINES_GENERATED ++;
+				SUBMARINES_LEVEL_LIMIT ++;
 				break;
 			case 7:
 				genSuba = Instantiate(boss_7, new Vector3(GetSubmarineX(boss_7),way_2_Y,0), Quaternion.identity);
+				SUBMARINES_ACTIVES ++;
+				SUBMARINES_GENERATED ++;
+				SUBMARINES_LEVEL_LIMIT ++;
 				break;
 			case 8:
 				genSuba = Instantiate(boss_8, new Vector3(GetSubmarineX(boss_8),way_2_Y,0), Quaternion.identity);
+				SUBMARINES_ACTIVES ++;
+				SUBMARINES_GENERATED ++;
+				SUBMARINES_LEVEL_LIMIT ++;
 				break;
 			case 9:
 				genSuba = Instantiate(boss_9, new Vector3(GetSubmarineX(boss_9),way_2_Y,0), Quaternion.identity);
+				SUBMARINES_ACTIVES ++;
+				SUBMARINES_GENERATED ++;
+				SUBMARINES_LEVEL_LIMIT ++;
 				break;
 			case 10:
 				genSuba = Instantiate(boss_10, new Vector3(GetSubmarineX(boss_10),way_2_Y,0), Quaternion.identity);
+				SUBMARINES_ACTIVES ++;
+				SUBMARINES_GENERATED ++;
+				SUBMARINES_LEVEL_LIMIT ++;
 				break;
 		}//end-switch
 
@@ -468,7 +485,7 @@ public class Simulator : MonoBehaviour {
 	}
 
 	public virtual void CheckFinalLevel () {
-		if(SUBMARINES_LEVEL_LIMIT == SUBMARINES_DEFEATED){
+		if(SUBMARINES_DEFEATED >= SUBMARINES_LEVEL_LIMIT && SUBMARINES_DEFEATED >= SUBMARINES_GENERATED){
 			
 			
 			if(state == STATE_PLAYING && !showedPerfect){

@@ -339,7 +339,7 @@ public class Submarine : MonoBehaviour
 						transform.localEulerAngles = new Vector3(currentX,currentY,currentZ);
 						yield return null;
 					}
-					if(currentX == 0 || currentY == desireY || currentZ == 0)
+					if(currentX == 0 && currentY == desireY && currentZ == 0)
 						break;
 				}
 			}

@@ -225,7 +225,7 @@ public class TextLibrary : MonoBehaviour
 				// Cancel
 "annuler",
 				// Post
-"Nuevo Record!!! \n Actualizar puntuacion en el ranking?",
+"Nouveau Record!!! \n Envoyer votre score?",
 				// Back menu
 "Retour au menu?",
 				// Loading
@@ -242,15 +242,15 @@ public class TextLibrary : MonoBehaviour
 
 				// First boss
 "Nom:         Midgard Surt   \nl'âge:             42      \nClassement:      lieutenant    \nMissions:       12 \nCoulé:     8",
-				"Nom:         Dominique R.   \nl'âge:             39      \nnClassement:     Commandant    \nMissions:       27 \nCoulé:    12",
-				"Nom:         Jack Boehm     \nl'âge:             38      \nnClassement:     Commandant    \nMissions:       24 \nCoulé:    19",
-				"Nom:         George Seil    \nl'âge:             52      \nnClassement:     Commandant    \nMissions:       51 \nCoulé:    29",
-				"Nom:         Black Wave     \nl'âge:             ???     \nnClassement:     ???           \nMissions:       15 \nCoulé:    68",
-				"Nom:         Ronald Z.      \nl'âge:             58      \nnClassement:     Captaine      \nMissions:       65 \nCoulé:    53",
-				"Nom:         Wolfgang Bauer \nl'âge:             44      \nnClassement:     Captaine      \nMissions:       53 \nCoulé:    60",
-				"Nom:         Theo Ulbrecht  \nl'âge:             52      \nnClassement:     Admiral       \nMissions:       64 \nCoulé:    73",
-				"Nom:         Ivan Alexikov  \nl'âge:             61      \nnClassement:     Admiral       \nMissions:       83 \nCoulé:    94",
-				"Nom:         Luther Metzger \nl'âge:             ???     \nnClassement:     Admiral       \nMissions:       102\nCoulé :   146",
+				"Nom:         Dominique R.   \nl'âge:             39      \nClassement:      Commandant    \nMissions:       27 \nCoulé:    12",
+				"Nom:         Jack Boehm     \nl'âge:             38      \nClassement:      Commandant    \nMissions:       24 \nCoulé:    19",
+				"Nom:         George Seil    \nl'âge:             52      \nClassement:      Commandant    \nMissions:       51 \nCoulé:    29",
+				"Nom:         Black Wave     \nl'âge:             ???     \nClassement:      ???           \nMissions:       15 \nCoulé:    68",
+				"Nom:         Ronald Z.      \nl'âge:             58      \nClassement:      Captaine      \nMissions:       65 \nCoulé:    53",
+				"Nom:         Wolfgang Bauer \nl'âge:             44      \nClassement:      Captaine      \nMissions:       53 \nCoulé:    60",
+				"Nom:         Theo Ulbrecht  \nl'âge:             52      \nClassement:      Admiral       \nMissions:       64 \nCoulé:    73",
+				"Nom:         Ivan Alexikov  \nl'âge:             61      \nClassement:      Admiral       \nMissions:       83 \nCoulé:    94",
+				"Nom:         Luther Metzger \nl'âge:             ???     \nClassement:      Admiral       \nMissions:       102\nCoulé :   146",
 				// Game Over
 "Jeu fini",
 				// Save

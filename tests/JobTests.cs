@@ -240,12 +240,16 @@ public class JobTests : Play
 	public void GameOverOffersToRetryTheLevel()
 	{
 		Begin(level: 3, lifes: 1, score: 50);
+		Ship.effectDeath.GetComponent<Addtorque>().torqueY = 45;
 		FireAtShip(true);
 		Run("wait 120");
 		Assert.False(Ship.isAlive);
 		Assert.Contains("sound sound-ship-death", Screen);
 		Assert.Contains("gui label \"GAME\\nOVER\"", Screen);
-		Run("wait 240");
+		Run("wait 30");
+		Assert.NotEmpty(All<Addtorque>());
+		Assert.All(All<Addtorque>(), a => Assert.InRange(a.transform.eulerAngles.y, 45, 46));
+		Run("wait 210");
 		Assert.Contains("gui label \"Retry level?\"", Screen);
 		Run("click 358 304", "wait 1");
 		Assert.Equal(2, Count(Screen, "scene 1"));
@@ -269,7 +273,9 @@ public class JobTests : Play
 		Run("click 665 304", "hold right 30");
 		Assert.Equal(1, Time.timeScale);
 		Assert.NotEqual(x, Ship.transform.position.x);
-		Run("key escape", "wait 40", "click 358 304", "wait 100");
+		Run("key escape", "click 665 304", "wait 40");
+		Assert.Equal(1, Time.timeScale);
+		Run("key escape", "click 358 304", "wait 100");
 		Assert.EndsWith("scene 0", Screen.TrimEnd().Split('\n').Last(l => l.Contains("scene")));
 	}
 
@@ -301,7 +307,9 @@ public class JobTests : Play
 		Run("key x", "key x", "key c", "wait 1");
 		Assert.Contains("text label: 2:Explosion2", Screen);
 		Assert.Equal(2, Engine.Objects.Count(o => o.name == "Explosion2"));
-		Run("wait 100");
+		Run("wait 30");
+		Assert.Equal((int)(Time.time * 10) % 24 / 24f, Engine.Find("Explosion2").GetComponent<Renderer>().material.mainTextureOffset.x);
+		Run("wait 70");
 		Assert.DoesNotContain(Engine.Objects, o => o.name.StartsWith("Explosion"));
 	}
 }

@@ -10,7 +10,7 @@ public class RuleTests : Play
 	public void LevelNumberSetsTheLimitAndTheBoss()
 	{
 		foreach (var (level, limit, boss, bossLevel) in new[] {
-			(1, 4, false, 1), (10, 41, true, 1), (40, 60, true, 4), (60, 240, true, 6), (100, 401, true, 5) })
+			(1, 4, false, 1), (10, 41, true, 1), (40, 60, true, 4), (60, 241, true, 6), (100, 401, true, 5) })
 		{
 			var sim = Level(level);
 			Assert.Equal((limit, boss, level == 40), (Simulator.SUBMARINES_LEVEL_LIMIT, sim.isBossLevel, sim.isMiniBossLevel));
@@ -18,9 +18,9 @@ public class RuleTests : Play
 		}
 		Assert.Contains(All<Submarine>(), s => s.isBoss);
 		Level(40);
-		Run("wait 200");
+		Run("wait 1500");
 		Assert.All(All<Submarine>(), s => Assert.True(s.isBoss));
-		Assert.NotEmpty(All<Submarine>());
+		Assert.Equal((4, 4), (All<Submarine>().Count, Simulator.SUBMARINES_GENERATED));
 	}
 
 	[Fact]
@@ -198,6 +198,10 @@ public class RuleTests : Play
 		Assert.True(a.nextPlane == b && b.nextPlane == null);
 		b.ReceivingImpact(0, 9);
 		Assert.True(a.nextPlane == null);
+		a.transform.localEulerAngles = new Vector3(20, 180, 30);
+		a.GoUp();
+		Run("wait 200");
+		Assert.Equal(new Vector3(0, 180, 0), a.transform.localEulerAngles);
 	}
 
 	[Fact]
