@@ -261,7 +261,7 @@ public static class Scenes
 
 		// Fire buttons
 		var group = Make("buttons");
-		group.AddComponent<GIUButtonsGroup>().simulator = sim;
+		group.AddComponent<GUIButtonsGroup>().simulator = sim;
 		var btnMissile = Make("btnMissile");
 		btnMissile.SetActive(false);
 		GUIButtonControl Fire(string name, float x, GameObject weapon, float cooldown)

@@ -143,7 +143,7 @@ public class ButtonCustomized : MonoBehaviour
 		GetComponent<GUITexture>().pixelInset = inset;
 	}
 
-	virtual public float GeTextureWidth ()
+	virtual public float GetTextureWidth ()
 	{
 		return GetComponent<GUITexture>().texture.width;
 	}

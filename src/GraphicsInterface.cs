@@ -120,10 +120,9 @@ public class GraphicsInterface : MonoBehaviour
 		GraphicsInterface.showPerfect = false;
 		this.showingFade = false;
 		this.bossTextures = Resources.LoadAll("Textures-boss", typeof(Sprite));
-		float num2 = (float)Screen.width;
-		float num3 = num2 / 480f;
-		this.textureHeight = 10f * num3;
-		this.textureWidth = 10f * num3;
+		float screenScale = Screen.width / 480f;
+		this.textureHeight = 10f * screenScale;
+		this.textureWidth = 10f * screenScale;
 		this.initX = Screen.width / 19 + 4;
 		this.initY = -20;
 		this.finalY = (int)num;
@@ -133,10 +132,10 @@ public class GraphicsInterface : MonoBehaviour
 		this.scoreFinalX = (float)Screen.width - this.scoreWidth;
 		this.rectScore = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
 		this.rectBonus = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
-		int num4 = Screen.width / 4;
-		int num5 = num4 / 2;
-		int num6 = num4 / 20;
-		this.healthBar = new Rect((float)(2 * Screen.width / 3 - num5 - num5 / 2), (float)num6 * 4.6f, (float)num4, (float)num6);
+		int barWidth = Screen.width / 4;
+		int halfBarWidth = barWidth / 2;
+		int barHeight = barWidth / 20;
+		this.healthBar = new Rect(2 * Screen.width / 3 - halfBarWidth - halfBarWidth / 2, barHeight * 4.6f, barWidth, barHeight);
 	}
 
 	public virtual void UpdateScore()
@@ -344,8 +343,8 @@ public class GraphicsInterface : MonoBehaviour
 			this.scores.text = CustomTools.GetScoreDigit(global::GameManager.currentScore);
 			if (this.simulator.isBossLevel && !this.simulator.isMiniBossLevel)
 			{
-				float num = this.healthBar.width * (1f - GraphicsInterface.bossHealth);
-				Rect position = new Rect(this.healthBar.x, this.healthBar.y, this.healthBar.width - num, this.healthBar.height);
+				float lostWidth = this.healthBar.width * (1f - GraphicsInterface.bossHealth);
+				Rect position = new Rect(this.healthBar.x, this.healthBar.y, this.healthBar.width - lostWidth, this.healthBar.height);
 				GUI.DrawTexture(this.healthBar, this.firebarBottom);
 				GUI.DrawTexture(position, this.firebarScale);
 			}

@@ -8,13 +8,13 @@ using System;
 [Serializable]
 public class HelpManager : MonoBehaviour
 {
-	[NonSerialized] public static bool FIST_TIME = true;
+	[NonSerialized] public static bool FIRST_TIME = true;
 	
 	public void Start(){
-		if(FIST_TIME){
+		if(FIRST_TIME){
 			gameObject.SetActive(true);
 			Simulator.state = Simulator.STATE_HELP;
-			FIST_TIME = false;
+			FIRST_TIME = false;
 		}else{
 			gameObject.SetActive(false);
 			Simulator.state = Simulator.STATE_OPENING;

@@ -346,7 +346,7 @@ public class Submarine : MonoBehaviour
 		}
 	}
 	
-	public void NextPlaneGoinDown(){
+	public void NextPlaneGoingDown(){
 		if(this != null)
 			nextPlane.GoDown();
 	}

@@ -21,7 +21,7 @@ public abstract class Play : IDisposable
 		Engine.output = screen;
 		NewRun();
 		WindowManager.isInitialized = false;
-		HelpManager.FIST_TIME = true;
+		HelpManager.FIRST_TIME = true;
 		Simulator.state = Simulator.STATE_OPENING;
 		GameManager.IS_DEMO = false;
 		Application.systemLanguage = SystemLanguage.English;
@@ -73,7 +73,7 @@ public abstract class Play : IDisposable
 	{
 		GameManager.Initialize();
 		GameManager.currentLevel = level;
-		HelpManager.FIST_TIME = false;
+		HelpManager.FIRST_TIME = false;
 		Host.Start(1);
 		Run("wait 200");
 		return Find<Simulator>();

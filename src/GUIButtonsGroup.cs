@@ -4,7 +4,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class GIUButtonsGroup : MonoBehaviour
+public class GUIButtonsGroup : MonoBehaviour
 {
 	public  Simulator simulator;
 	private  Vector2 initLocation;
@@ -12,7 +12,7 @@ public class GIUButtonsGroup : MonoBehaviour
 	private  float offset;
 	private  float speedInOut;
 	
-	public GIUButtonsGroup ()
+	public GUIButtonsGroup ()
 	{
 		speedInOut = 0.1f;
 	}
