@@ -22,7 +22,7 @@ public class DemoSceneCode : MonoBehaviour
 	
 	virtual public void Start ()
 	{
-		Transform instance = (Transform)Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
+		Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
 	}
 	
 	virtual public void Update ()
@@ -36,17 +36,17 @@ public class DemoSceneCode : MonoBehaviour
 				  		if(i <= 0)i = 9;
 				  		else i--;
 				  		
-						Transform instance = (Transform)Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
+						Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
 	    }
 	    
 	    if (Input.GetKeyDown (KeyCode.X)) {
 				  		if(i < 9)i++;
 				  		else i = 0;
-						Transform instance_0 = (Transform)Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
+						Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
 	    }
 	    
 	    if (Input.GetKeyDown (KeyCode.C)) {
-						Transform instance_1 = (Transform)Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
+						Transform.Instantiate(Effect[i], new  Vector3 (0, 0, 0), Quaternion.identity);
 	    }
 	}
 	

@@ -28,9 +28,9 @@ public class GUIButtonControl : UnityEngine.MonoBehaviour
 
   public GUIButtonControl()
   {
-    this.hilightedColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f, (float)1);
-    this.normalColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f, (float)0.5f);
-    this.disabledColor = new UnityEngine.Color(0.4f, 0.48f, 0.4f, (float)0.1f);
+    this.hilightedColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f, 1);
+    this.normalColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f, 0.5f);
+    this.disabledColor = new UnityEngine.Color(0.4f, 0.48f, 0.4f, 0.1f);
     return;
   }
   
@@ -38,9 +38,8 @@ public class GUIButtonControl : UnityEngine.MonoBehaviour
   {
     if (UnityEngine.Screen.width > 750 && this.transform.name == "buttonCharge")
     {
-        float _pos_x;
         UnityEngine.Vector3 _pos = this.transform.position;
-        _pos.x = _pos_x = 0.868f;
+        _pos.x = 0.868f;
         this.transform.position = _pos;
     }
 
@@ -68,12 +67,12 @@ public class GUIButtonControl : UnityEngine.MonoBehaviour
         {
           UnityEngine.Vector3 pos;
           UnityEngine.GameObject shoot;
-            pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y - 0.4f, (float)0);
+            pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y - 0.4f, 0);
             if (this.weapon.gameObject.tag == "counter_group")
             {
-            pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y - 0.7f, (float)0);
+            pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y - 0.7f, 0);
               shoot = UnityEngine.Object.Instantiate(this.weapon, pos, UnityEngine.Quaternion.identity);
-              shoot.transform.Rotate((float)0, (float)0, (float)0);
+              shoot.transform.Rotate(0, 0, 0);
               EffectManager.PlaySound(SoundsLibrary.GEN_COUNTERS);
             }
             else if (this.weapon.gameObject.tag == "missile_nuclear")
@@ -81,7 +80,7 @@ public class GUIButtonControl : UnityEngine.MonoBehaviour
             }
             else if (this.weapon.gameObject.tag == "mine_nuclear" && GameManager.currentNuclears > 0)
             {
-                pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y, (float)0);
+                pos = new UnityEngine.Vector3(this.ship.transform.position.x, this.ship.transform.position.y, 0);
                 shoot = UnityEngine.Object.Instantiate(this.weapon, pos, UnityEngine.Quaternion.identity);
                 EffectManager.PlaySound(SoundsLibrary.GEN_NUCLEAR_MISSILE);
             }
@@ -97,11 +96,10 @@ public class GUIButtonControl : UnityEngine.MonoBehaviour
       }
       else
       {
-          float timeDis = this.timeDisabled;
-        if (this.timer <  timeDis)
+        if (this.timer < this.timeDisabled)
         {
             this.timer += (1 * UnityEngine.Time.deltaTime);
-          if (this.timer >=  timeDis)
+          if (this.timer >= this.timeDisabled)
           {
               this.isEnabled = true;
               this.GetComponent<UnityEngine.GUITexture>().color = this.normalColor;
@@ -138,12 +136,12 @@ public virtual bool CheckHitTexture()
 public virtual void LaunchMissile()
 {
     UnityEngine.Vector3 pos;
-    pos = new UnityEngine.Vector3(this.missilePos.position.x, this.ship.transform.position.y, (float)0);
+    pos = new UnityEngine.Vector3(this.missilePos.position.x, this.ship.transform.position.y, 0);
     this.missilePos.gameObject.SetActive(false);
     UnityEngine.GameObject shoot = UnityEngine.Object.Instantiate(this.weapon, pos, UnityEngine.Quaternion.identity);
-    shoot.transform.Rotate((float)180, (float)0, (float)0);
+    shoot.transform.Rotate(180, 0, 0);
     EffectManager.PlaySound(SoundsLibrary.GEN_NUCLEAR_MISSILE);
-    if ((GameManager.currentNuclears = GameManager.currentNuclears - 1) <= 0)
+    if (--GameManager.currentNuclears <= 0)
       GameManager.currentNuclears = 0;
     else
     {

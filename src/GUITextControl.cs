@@ -19,7 +19,7 @@ public class GUITextControl : UnityEngine.MonoBehaviour
       {
           this.Invisible();
       }
-      this.GetComponent<UnityEngine.GUIText>().text = TextLibrary.GetString((int)this.textID);
+      this.GetComponent<UnityEngine.GUIText>().text = TextLibrary.GetString(this.textID);
   }
   
   public virtual void Visible()

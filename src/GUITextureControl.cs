@@ -19,9 +19,9 @@ private float offset;
 public GUITextureControl()
 {
     this.fadeSpeed = 0.0005f;
-    this.colorOn = new UnityEngine.Color((float)1, (float)1, (float)1, (float)1);
-    this.colorOff = new UnityEngine.Color((float)1, (float)1, (float)1, (float)0);
-    this.colorMiddle = new UnityEngine.Color((float)1, (float)1, (float)1, (float)0.5);
+    this.colorOn = new UnityEngine.Color(1, 1, 1, 1);
+    this.colorOff = new UnityEngine.Color(1, 1, 1, 0);
+    this.colorMiddle = new UnityEngine.Color(1, 1, 1, 0.5f);
     return;
 }
 
@@ -30,10 +30,10 @@ public virtual void Start()
     if (this.fullScreen)
     {
         UnityEngine.Vector3 _pos = this.transform.position;
-        _pos.x = (float)0;
-        _pos.y = (float)0;
+        _pos.x = 0;
+        _pos.y = 0;
         this.transform.position = _pos;
-        this.GetComponent<UnityEngine.GUITexture>().pixelInset = new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height);
+        this.GetComponent<UnityEngine.GUITexture>().pixelInset = new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height);
     }
     return;
 }
@@ -41,18 +41,16 @@ public virtual void Start()
 public virtual void FadeOn()
 {
     if (this.GetComponent<UnityEngine.GUITexture>().color.a == this.colorOn.a)
-      this.offset = (float)0;
+      this.offset = 0;
     else
     {
-        float _a;
         UnityEngine.Color _color = this.GetComponent<UnityEngine.GUITexture>().color;
-        _color.a = _a = this.GetComponent<UnityEngine.GUITexture>().color.a + (this.offset * UnityEngine.Time.deltaTime);
+        _color.a = this.GetComponent<UnityEngine.GUITexture>().color.a + (this.offset * UnityEngine.Time.deltaTime);
         this.GetComponent<UnityEngine.GUITexture>().color = _color;
         if (this.GetComponent<UnityEngine.GUITexture>().color.a > this.colorOn.a)
         {
-            float _a_1;
             UnityEngine.Color _color_1 = this.GetComponent<UnityEngine.GUITexture>().color;
-            _color_1.a = _a_1 = (float)this.colorOn.a;
+            _color_1.a = this.colorOn.a;
             this.GetComponent<UnityEngine.GUITexture>().color = _color_1;
         }
         this.offset = this.offset + this.fadeSpeed;
@@ -63,18 +61,16 @@ public virtual void FadeOn()
 public virtual void FadeOff()
 {
     if (this.GetComponent<UnityEngine.GUITexture>().color.a == this.colorOff.a)
-      this.offset = (float)0;
+      this.offset = 0;
     else
     {
-        float _a;
         UnityEngine.Color _color = this.GetComponent<UnityEngine.GUITexture>().color;
-        _color.a = _a = this.GetComponent<UnityEngine.GUITexture>().color.a - (this.offset * UnityEngine.Time.deltaTime);
+        _color.a = this.GetComponent<UnityEngine.GUITexture>().color.a - (this.offset * UnityEngine.Time.deltaTime);
         this.GetComponent<UnityEngine.GUITexture>().color = _color;
         if (this.GetComponent<UnityEngine.GUITexture>().color.a < this.colorOff.a)
         {
-            float _a_1;
             UnityEngine.Color _color_1 = this.GetComponent<UnityEngine.GUITexture>().color;
-            _color_1.a = _a_1 = this.colorOff.a;
+            _color_1.a = this.colorOff.a;
             this.GetComponent<UnityEngine.GUITexture>().color = _color_1;
         }
         this.offset = this.offset + this.fadeSpeed;

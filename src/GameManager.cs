@@ -83,10 +83,10 @@ public class GameManager : MonoBehaviour
   public static string URL_FULL_GAME = string.Empty;
   
   [NonSerialized]
-  public static int ID_GAME = (int)4;
+  public static int ID_GAME = 4;
   
   [NonSerialized]
-  public static int ID_RANKING = (int)4;
+  public static int ID_RANKING = 4;
   
   [NonSerialized]
   public static int DIRECTION_DOWN = 1;
@@ -112,8 +112,7 @@ public class GameManager : MonoBehaviour
       {
           GameManager.SetLanguage();
 
-          RuntimePlatform _platform = RuntimePlatform.IPhonePlayer;
-          GameManager.PLATFORM = _platform;
+          GameManager.PLATFORM = RuntimePlatform.IPhonePlayer;
           GameManager.onIphone = UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer;
           if (UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer)
           {
@@ -220,13 +219,13 @@ public class GameManager : MonoBehaviour
 
   public static string GenerateScoreString()
   {
-      string _alphaOneStr = GameManager.ALPHANUMERIC[(int)UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
-      string _gameIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(int)((int)GameManager.ID_GAME < (int)10 ? 1 : 2));
+      string _alphaOneStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
+      string _gameIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.ID_GAME < 10 ? 1 : 2));
       string _gameIdStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)GameManager.ID_GAME);
-      string _alphaTwoStr = GameManager.ALPHANUMERIC[(int)UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
-      string _rankingIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(int)((int)GameManager.ID_RANKING < (int)10 ? 1 : 2));
+      string _alphaTwoStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
+      string _rankingIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.ID_RANKING < 10 ? 1 : 2));
       string _rankingIdStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)GameManager.ID_RANKING);
-      string _alphaThreeStr = GameManager.ALPHANUMERIC[(int)UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
+      string _alphaThreeStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
       string _scoreStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.currentScore * 7));
       return Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(GameManager.URL_RANKING, _alphaOneStr), _gameIdLengthStr), _gameIdStr), _alphaTwoStr), _rankingIdLengthStr), _rankingIdStr), _alphaThreeStr), _scoreStr);
   }

@@ -126,10 +126,10 @@ public class GraphicsInterface : MonoBehaviour
 		this.initX = Screen.width / 19 + 4;
 		this.initY = -20;
 		this.finalY = (int)num;
-		this.margin = (float)(Screen.width / 40) + this.textureWidth;
-		this.scoreWidth = (float)(21 * Screen.width / 100);
-		this.scoreInitX = (float)Screen.width - this.margin;
-		this.scoreFinalX = (float)Screen.width - this.scoreWidth;
+		this.margin = Screen.width / 40 + this.textureWidth;
+		this.scoreWidth = 21 * Screen.width / 100;
+		this.scoreInitX = Screen.width - this.margin;
+		this.scoreFinalX = Screen.width - this.scoreWidth;
 		this.rectScore = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
 		this.rectBonus = new Rect(this.scoreInitX, 0f, this.scoreWidth, 90f);
 		int barWidth = Screen.width / 4;
@@ -144,14 +144,13 @@ public class GraphicsInterface : MonoBehaviour
 		{
 			this.scoreInitX = Mathf.Lerp(this.scoreInitX, this.scoreFinalX, 0.1f);
 			this.rectScore.x = this.scoreInitX;
-			this.rectBonus.x = this.scoreInitX - (float)(Screen.width / 9);
+			this.rectBonus.x = this.scoreInitX - Screen.width / 9;
 		}
-		if (global::GameManager.currentScore < global::Simulator.desireScore && (float)(this.counter % 1) == 0f)
+		if (global::GameManager.currentScore < global::Simulator.desireScore && this.counter % 1 == 0)
 		{
-			int num = 10;
-			if ((float)(global::Simulator.desireScore - global::GameManager.currentScore) <= 100f)
+			if (global::Simulator.desireScore - global::GameManager.currentScore <= 100)
 			{
-				global::GameManager.currentScore += num;
+				global::GameManager.currentScore += 10;
 			}
 			else
 			{
@@ -167,7 +166,7 @@ public class GraphicsInterface : MonoBehaviour
 
 	public virtual void UpdateInterfaceIcons()
 	{
-		this.initY = (int)Mathf.Lerp((float)this.initY, (float)this.finalY, 0.1f);
+		this.initY = (int)Mathf.Lerp(this.initY, this.finalY, 0.1f);
 	}
 
 	public virtual void Update()
@@ -178,9 +177,7 @@ public class GraphicsInterface : MonoBehaviour
 			{
 				this.Pause();
 			}
-			int num = this.counter;
-			this.counter = num + 1;
-			if (num > 10000)
+			if (this.counter++ > 10000)
 			{
 				this.counter = 0;
 			}
@@ -389,13 +386,12 @@ public class GraphicsInterface : MonoBehaviour
 		{
 			if (global::Simulator.state == global::Simulator.STATE_BOSS_INFO)
 			{
-				Image image = this.infoImage;
 				object obj = this.bossTextures[this.simulator.bossLevel - 1];
 				if (!(obj is Sprite))
 				{
 					obj = RuntimeServices.Coerce(obj, typeof(Sprite));
 				}
-				image.sprite = (Sprite)obj;
+				this.infoImage.sprite = (Sprite)obj;
 				this.infoBoss.text = TextLibrary.GetString(TextLibrary.TEXT_FIRST_BOSS_ID + this.simulator.bossLevel);
 				if (!this.showingFade)
 				{

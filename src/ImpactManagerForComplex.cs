@@ -27,7 +27,7 @@ public class ImpactManagerForComplex : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (target != (UnityEngine.Object)null)
+		if (target != null)
 		{
 			this.height = target.GetComponent<Renderer>().bounds.max.y - target.GetComponent<Renderer>().bounds.min.y;
 		}
@@ -133,13 +133,13 @@ public class ImpactManagerForComplex : MonoBehaviour
 						{
 							this.ReceivingImpactBig();
 							EffectManager.PlaySound(SoundsLibrary.EXPLOSION_NUCLEAR);
-							submarine.ReceivingImpact((float)this.transform.position.x, (float)this.transform.position.y);
+							submarine.ReceivingImpact(this.transform.position.x, this.transform.position.y);
 						}
 						else
 						{
 							this.ReceivingImpact();
 							EffectManager.PlaySound(SoundsLibrary.EXPLOSION_UNDERWATER);
-							submarine.ReceivingImpact((float)this.transform.position.x, (float)this.transform.position.y);
+							submarine.ReceivingImpact(this.transform.position.x, this.transform.position.y);
 						}
 					}
 				}

@@ -28,7 +28,7 @@ public class Launcher : MonoBehaviour
 		{
 			if (UnityEngine.Random.Range(0, 100) > 50 + global::GameManager.currentLevel / 10)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.@object, this.transform.position, this.@object.transform.rotation);
+				UnityEngine.Object.Instantiate(this.@object, this.transform.position, this.@object.transform.rotation);
 				if (this.@object.transform.tag == "missile_nuclear")
 				{
 					EffectManager.PlaySound(SoundsLibrary.GEN_NUCLEAR_MISSILE);

@@ -20,9 +20,9 @@ public class MusicManager : MonoBehaviour
 	{
 		gameObject.AddComponent(typeof(AudioSource));
 		audioSource = (AudioSource) GetComponent(typeof(AudioSource));
-		audioClips = new AudioClip[UnityScript.Lang.Extensions.get_length((System.Array) auxAudioClips)];
+		audioClips = new AudioClip[UnityScript.Lang.Extensions.get_length(auxAudioClips)];
 		int i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length((System.Array) auxAudioClips); i++)
+		for (; i < UnityScript.Lang.Extensions.get_length(auxAudioClips); i++)
 		{
 			audioClips[i] = auxAudioClips[i];
 			auxAudioClips[i] = null;

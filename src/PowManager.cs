@@ -37,16 +37,15 @@ public class PowManager : MonoBehaviour
 		goingUp = true;
 		speedUp = 2;
 		powType = UnityEngine.Random.Range(0, 3);
-		int num = powType;
-		if (num == TYPE_SPEED)
+		if (powType == TYPE_SPEED)
 		{
 			powSpeed.SetActive(true);
 		}
-		else if (num == TYPE_LIFE)
+		else if (powType == TYPE_LIFE)
 		{
 			powLife.SetActive(true);
 		}
-		else if (num == TYPE_NUCLEAR)
+		else if (powType == TYPE_NUCLEAR)
 		{
 			powNuclear.SetActive(true);
 		}

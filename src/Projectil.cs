@@ -25,18 +25,17 @@ public class Projectil : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = currentSpeed;
 		if (currentDirection == GameManager.DIRECTION_UP)
 		{
 			Vector3 position = transform.position;
-			float num2 = (position.y = position.y + currentSpeed * Time.deltaTime);
-			Vector3 val3 = (transform.position = position);
+			position.y += currentSpeed * Time.deltaTime;
+			transform.position = position;
 		}
 		else if (currentDirection == GameManager.DIRECTION_DOWN)
 		{
-			Vector3 position2 = transform.position;
-			float num3 = (position2.y = position2.y - currentSpeed * Time.deltaTime);
-			Vector3 val4 = (transform.position = position2);
+			Vector3 position = transform.position;
+			position.y -= currentSpeed * Time.deltaTime;
+			transform.position = position;
 		}
 		currentSpeed = currentSpeed + acceleration;
 	}

@@ -97,22 +97,19 @@ public class Ship : MonoBehaviour
 			transform.Translate((Vector3.right * -1) * 3 * currentSpeed * Time.deltaTime);
 		}
 
-		float num = -Accelerometer.GetAccForceX() * currentSpeed;
-		transform.Translate(new Vector3(num, 0, 0));
+		transform.Translate(new Vector3(-Accelerometer.GetAccForceX() * currentSpeed, 0, 0));
 		if (!(transform.position.x >= -halfScreenWidth))
 		{
-			float num2 = -halfScreenWidth;
 			Vector3 position = transform.position;
-			float num3 = (position.x = num2);
-			Vector3 val3 = (transform.position = position);
+			position.x = -halfScreenWidth;
+			transform.position = position;
 		}
 
 		if (!(transform.position.x <= halfScreenWidth))
 		{
-			float num4 = halfScreenWidth;
-			Vector3 position2 = transform.position;
-			float num5 = (position2.x = num4);
-			Vector3 val4 = (transform.position = position2);
+			Vector3 position = transform.position;
+			position.x = halfScreenWidth;
+			transform.position = position;
 		}
 	}
 
@@ -120,9 +117,7 @@ public class Ship : MonoBehaviour
 	{
 		if (powOnCharge)
 		{
-			int num = currentTimeCharge;
-			int num2 = (currentTimeCharge = num + 1);
-			if (num > maxTimeCharge)
+			if (currentTimeCharge++ > maxTimeCharge)
 			{
 				currentTimeCharge = 0;
 				powOnCharge = false;
@@ -131,9 +126,7 @@ public class Ship : MonoBehaviour
 
 		if (powOnSpeed)
 		{
-			int num3 = currentTimeSpeed;
-			int num4 = (currentTimeSpeed = num3 + 1);
-			if (num3 > maxTimeSpeed)
+			if (currentTimeSpeed++ > maxTimeSpeed)
 			{
 				currentTimeSpeed = 0;
 				powOnSpeed = false;
@@ -192,18 +185,16 @@ public class Ship : MonoBehaviour
 	{
 		if (isAlive)
 		{
-			GameObject gameObject;
-			if ((numOfSmokes = numOfSmokes + 1) < maxNumOfSmokes)
+			if (++numOfSmokes < maxNumOfSmokes)
 			{
-				gameObject = (GameObject) UnityEngine.Object.Instantiate(effectSmoke, new Vector3(impactLocation.x, impactLocation.y - 0.2f, impactLocation.z), transform.rotation);
-				gameObject.transform.parent = transform;
+				GameObject smoke = UnityEngine.Object.Instantiate(effectSmoke, new Vector3(impactLocation.x, impactLocation.y - 0.2f, impactLocation.z), transform.rotation);
+				smoke.transform.parent = transform;
 			}
 
-			GameObject gameObject2;
-			if ((GameManager.currentLifes = GameManager.currentLifes - 1) > 0)
+			if (--GameManager.currentLifes > 0)
 			{
-				gameObject2 = (GameObject) UnityEngine.Object.Instantiate(effectDamage, new Vector3(impactLocation.x, impactLocation.y + 2f, impactLocation.z - 1), transform.rotation);
-				gameObject2.transform.parent = transform;
+				GameObject damage = UnityEngine.Object.Instantiate(effectDamage, new Vector3(impactLocation.x, impactLocation.y + 2f, impactLocation.z - 1), transform.rotation);
+				damage.transform.parent = transform;
 				EffectManager.PlaySound(SoundsLibrary.EXPLOSION_SHIP_DAMAGE);
 			}
 			else

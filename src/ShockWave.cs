@@ -28,17 +28,15 @@ public class ShockWave : MonoBehaviour
 	{
 		if (!(transform.localScale.y >= maxYScale))
 		{
-			float num = transform.localScale.y + scaleIncrease;
 			Vector3 localScale = transform.localScale;
-			float num2 = (localScale.y = num);
-			Vector3 val2 = (transform.localScale = localScale);
+			localScale.y += scaleIncrease;
+			transform.localScale = localScale;
 		}
 		else if (!(transform.GetComponent<Renderer>().material.color.a <= 0))
 		{
-			float num3 = transform.GetComponent<Renderer>().material.color.a - colorDecrease;
 			Color color = transform.GetComponent<Renderer>().material.color;
-			float num4 = (color.a = num3);
-			Color val4 = (transform.GetComponent<Renderer>().material.color = color);
+			color.a -= colorDecrease;
+			transform.GetComponent<Renderer>().material.color = color;
 		}
 		else
 		{

@@ -225,7 +225,7 @@ public class Submarine : MonoBehaviour
 					Simulator.desireScore += Simulator.SCORE_SUBMARINE;
 					scoreToAdd = Simulator.SCORE_SUBMARINE;
 				}
-				GameObject explosion = Instantiate(effectExplosion, explosionLocation, transform.rotation) as GameObject;
+				Instantiate(effectExplosion, explosionLocation, transform.rotation);
 				
 				if(squadron != null)
 					squadron.PlaneShotDown(this);
@@ -237,7 +237,7 @@ public class Submarine : MonoBehaviour
 				}
 				
 				if(currentEndured == (endured-1) || currentEndured % 3 == 0){
-                    GameObject smoke = Instantiate(effectSmoke, explosionLocation, transform.rotation) as GameObject;
+                    GameObject smoke = Instantiate(effectSmoke, explosionLocation, transform.rotation);
 					smoke.transform.parent = transform;
                 }
 			}
@@ -252,7 +252,7 @@ public class Submarine : MonoBehaviour
 	
 	public void OnTriggerEnter(Collider collision){
 		if (collision.gameObject.tag == "surface"){
-			GameObject explosion = Instantiate(effectExplosionWater, this.transform.position, transform.rotation) as GameObject;
+			Instantiate(effectExplosionWater, this.transform.position, transform.rotation);
 			EffectManager.PlaySound(SoundsLibrary.EXPLOSION_WATER_SURFACE);
 			this.CancelInvoke();
 			

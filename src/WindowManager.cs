@@ -208,7 +208,7 @@ public class WindowManager : MonoBehaviour
 			// Banner of completed game
 			width = Screen.width / 10;
 			rsp = width;
-			height = (int)(Screen.height - 2 * rsp);
+			height = Screen.height - 2 * rsp;
 			x = (int)(height * 1.5f);
 			pad = 0;
 			y = 0;
