@@ -22,10 +22,10 @@ public class EffectManager : MonoBehaviour
 	{
 		this.gameObject.AddComponent(typeof(AudioSource));
 		EffectManager.audioSource = (AudioSource)this.GetComponent(typeof(AudioSource));
-		EffectManager.audioClips = new AudioClip[global::UnityScript.Lang.Extensions.get_length(this.auxAudioClips)];
+		EffectManager.audioClips = new AudioClip[UnityScript.Lang.Extensions.get_length(this.auxAudioClips)];
 		EffectManager.audioSource.volume = 0f;
 		this.GetComponent<AudioSource>().mute = true;
-		for (int i = 0; i < global::UnityScript.Lang.Extensions.get_length(this.auxAudioClips); i++)
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(this.auxAudioClips); i++)
 		{
 			EffectManager.audioClips[i] = this.auxAudioClips[i];
 			this.auxAudioClips[i] = null;

@@ -220,14 +220,14 @@ public class GameManager : MonoBehaviour
   public static string GenerateScoreString()
   {
       string _alphaOneStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
-      string _gameIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.ID_GAME < 10 ? 1 : 2));
-      string _gameIdStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)GameManager.ID_GAME);
+      string _gameIdLengthStr = (GameManager.ID_GAME < 10 ? 1 : 2).ToString();
+      string _gameIdStr = GameManager.ID_GAME.ToString();
       string _alphaTwoStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
-      string _rankingIdLengthStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.ID_RANKING < 10 ? 1 : 2));
-      string _rankingIdStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)GameManager.ID_RANKING);
+      string _rankingIdLengthStr = (GameManager.ID_RANKING < 10 ? 1 : 2).ToString();
+      string _rankingIdStr = GameManager.ID_RANKING.ToString();
       string _alphaThreeStr = GameManager.ALPHANUMERIC[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(GameManager.ALPHANUMERIC) - 1)];
-      string _scoreStr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)(GameManager.currentScore * 7));
-      return Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(GameManager.URL_RANKING, _alphaOneStr), _gameIdLengthStr), _gameIdStr), _alphaTwoStr), _rankingIdLengthStr), _rankingIdStr), _alphaThreeStr), _scoreStr);
+      string _scoreStr = (GameManager.currentScore * 7).ToString();
+      return GameManager.URL_RANKING + _alphaOneStr + _gameIdLengthStr + _gameIdStr + _alphaTwoStr + _rankingIdLengthStr + _rankingIdStr + _alphaThreeStr + _scoreStr;
   }
 
   public static void SetLanguage()

@@ -146,22 +146,22 @@ public class GraphicsInterface : MonoBehaviour
 			this.rectScore.x = this.scoreInitX;
 			this.rectBonus.x = this.scoreInitX - Screen.width / 9;
 		}
-		if (global::GameManager.currentScore < global::Simulator.desireScore && this.counter % 1 == 0)
+		if (GameManager.currentScore < Simulator.desireScore && this.counter % 1 == 0)
 		{
-			if (global::Simulator.desireScore - global::GameManager.currentScore <= 100)
+			if (Simulator.desireScore - GameManager.currentScore <= 100)
 			{
-				global::GameManager.currentScore += 10;
+				GameManager.currentScore += 10;
 			}
 			else
 			{
-				global::GameManager.currentScore += (global::Simulator.desireScore - global::GameManager.currentScore) / 2;
+				GameManager.currentScore += (Simulator.desireScore - GameManager.currentScore) / 2;
 			}
-			if (global::GameManager.currentScore > global::Simulator.desireScore)
+			if (GameManager.currentScore > Simulator.desireScore)
 			{
-				global::GameManager.currentScore = global::Simulator.desireScore;
+				GameManager.currentScore = Simulator.desireScore;
 			}
 		}
-		this.lefts.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object)Simulator.SUBMARINES_DEFEATED, "/"), (object)Simulator.SUBMARINES_LEVEL_LIMIT);
+		this.lefts.text = Simulator.SUBMARINES_DEFEATED + "/" + Simulator.SUBMARINES_LEVEL_LIMIT;
 	}
 
 	public virtual void UpdateInterfaceIcons()
@@ -171,7 +171,7 @@ public class GraphicsInterface : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (global::Simulator.state == global::Simulator.STATE_PLAYING)
+		if (Simulator.state == Simulator.STATE_PLAYING)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
@@ -188,13 +188,13 @@ public class GraphicsInterface : MonoBehaviour
 
 	public virtual void Pause()
 	{
-		global::Simulator.state = global::Simulator.STATE_PAUSED;
+		Simulator.state = Simulator.STATE_PAUSED;
 		this.Invoke("TimeScaleZero", 0.5f);
 	}
 
 	public virtual void TimeScaleZero()
 	{
-		if (global::Simulator.state == global::Simulator.STATE_PAUSED)
+		if (Simulator.state == Simulator.STATE_PAUSED)
 			Time.timeScale = 0f;
 	}
 
@@ -215,14 +215,14 @@ public class GraphicsInterface : MonoBehaviour
 
 	public virtual void SendChanges()
 	{
-		this.numOfLifes = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentLifes));
-		this.numOfCounters = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentCounters));
-		this.numOfNuclears = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.GetStringCustomized(global::GameManager.currentNuclears));
+		this.numOfLifes = this.GetStringCustomized(GameManager.currentLifes);
+		this.numOfCounters = this.GetStringCustomized(GameManager.currentCounters);
+		this.numOfNuclears = this.GetStringCustomized(GameManager.currentNuclears);
 	}
 
 	public virtual string GetStringCustomized(int num)
 	{
-		return (num < 10) ? Boo.Lang.Runtime.RuntimeServices.op_Addition("0", (object)num) : Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)num);
+		return (num < 10) ? "0" + num : num.ToString();
 	}
 
 	public virtual void Post()
@@ -237,14 +237,14 @@ public class GraphicsInterface : MonoBehaviour
 		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_POST), new GUILayoutOption[0]);
 		if (GUI.Button(WindowManager.rectButtonYesBig, TextLibrary.GetString(TextLibrary.TEXT_YES)))
 		{
-			global::GameManager.SetRankedScore();
+			GameManager.SetRankedScore();
 			this.Post();
-			global::Simulator.state = global::Simulator.STATE_RETRY;
+			Simulator.state = Simulator.STATE_RETRY;
 			Time.timeScale = 1f;
 		}
 		if (GUI.Button(WindowManager.rectButtonNoBig, TextLibrary.GetString(TextLibrary.TEXT_NO)))
 		{
-			global::Simulator.state = global::Simulator.STATE_RETRY;
+			Simulator.state = Simulator.STATE_RETRY;
 			Time.timeScale = 1f;
 		}
 	}
@@ -256,17 +256,17 @@ public class GraphicsInterface : MonoBehaviour
 		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_SAVE), new GUILayoutOption[0]);
 		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
 		{
-			global::GameManager.SaveProgress();
+			GameManager.SaveProgress();
 			this.simulator.RequestFinishLevel();
 			Time.timeScale = 1f;
-			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			Simulator.state = Simulator.STATE_PLAYING;
 			AdmobLauncherInterstitial.RequestIntesticial();
 		}
 		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
 		{
 			this.simulator.RequestFinishLevel();
 			Time.timeScale = 1f;
-			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			Simulator.state = Simulator.STATE_PLAYING;
 			AdmobLauncherInterstitial.RequestIntesticial();
 		}
 	}
@@ -278,12 +278,12 @@ public class GraphicsInterface : MonoBehaviour
 		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_BACK_MENU), new GUILayoutOption[0]);
 		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
 		{
-			global::Simulator.state = global::Simulator.STATE_BACK_TO_MENU;
+			Simulator.state = Simulator.STATE_BACK_TO_MENU;
 			Time.timeScale = 1f;
 		}
 		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
 		{
-			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			Simulator.state = Simulator.STATE_PLAYING;
 			Time.timeScale = 1f;
 		}
 	}
@@ -295,16 +295,16 @@ public class GraphicsInterface : MonoBehaviour
 		GUILayout.Label(TextLibrary.GetString(TextLibrary.TEXT_RETRY), new GUILayoutOption[0]);
 		if (GUI.Button(WindowManager.rectButtonYes, TextLibrary.GetString(TextLibrary.TEXT_YES)))
 		{
-			global::GameManager.currentScore = this.simulator.initialScoreThisLevel;
-			global::GameManager.currentLifes = this.simulator.initialLifesThisLevel;
-			global::GameManager.currentCounters = this.simulator.initialCountersThisLevel;
-			global::GameManager.currentNuclears = this.simulator.initialNuclearsThisLevel;
-			Application.LoadLevel(global::GameManager.LOAD_LEVELS);
+			GameManager.currentScore = this.simulator.initialScoreThisLevel;
+			GameManager.currentLifes = this.simulator.initialLifesThisLevel;
+			GameManager.currentCounters = this.simulator.initialCountersThisLevel;
+			GameManager.currentNuclears = this.simulator.initialNuclearsThisLevel;
+			Application.LoadLevel(GameManager.LOAD_LEVELS);
 			Time.timeScale = 1f;
 		}
 		if (GUI.Button(WindowManager.rectButtonNo, TextLibrary.GetString(TextLibrary.TEXT_NO)))
 		{
-			global::Simulator.state = global::Simulator.STATE_BACK_TO_MENU;
+			Simulator.state = Simulator.STATE_BACK_TO_MENU;
 			Time.timeScale = 1f;
 		}
 	}
@@ -325,19 +325,19 @@ public class GraphicsInterface : MonoBehaviour
 		if (GUI.Button(WindowManager.rectButtonClose, WindowManager.closeTexture))
 		{
 			Time.timeScale = 1f;
-			global::Simulator.state = global::Simulator.STATE_PLAYING;
+			Simulator.state = Simulator.STATE_PLAYING;
 		}
 	}
 
 	public virtual void OnGUI()
 	{
-		if (global::Simulator.state != global::Simulator.STATE_OPENING && global::Simulator.state != global::Simulator.STATE_BOSS_INFO && global::Simulator.state != global::Simulator.STATE_NEXT_LEVEL && global::Simulator.state != global::Simulator.STATE_BACK_TO_MENU)
+		if (Simulator.state != Simulator.STATE_OPENING && Simulator.state != Simulator.STATE_BOSS_INFO && Simulator.state != Simulator.STATE_NEXT_LEVEL && Simulator.state != Simulator.STATE_BACK_TO_MENU)
 		{
 			this.SetFont(FontsManager.FONT_SMALL);
 			this.SendChanges();
 			this.lifes.text = this.numOfLifes.ToString();
 			this.missiles.text = this.numOfNuclears.ToString();
-			this.scores.text = CustomTools.GetScoreDigit(global::GameManager.currentScore);
+			this.scores.text = CustomTools.GetScoreDigit(GameManager.currentScore);
 			if (this.simulator.isBossLevel && !this.simulator.isMiniBossLevel)
 			{
 				float lostWidth = this.healthBar.width * (1f - GraphicsInterface.bossHealth);
@@ -345,11 +345,11 @@ public class GraphicsInterface : MonoBehaviour
 				GUI.DrawTexture(this.healthBar, this.firebarBottom);
 				GUI.DrawTexture(position, this.firebarScale);
 			}
-			if (global::Simulator.SCORE_BONUS > 1)
+			if (Simulator.SCORE_BONUS > 1)
 			{
-				GUI.Label(this.rectBonus, Boo.Lang.Runtime.RuntimeServices.op_Addition("x", (object)Simulator.SCORE_BONUS), style);
+				GUI.Label(this.rectBonus, "x" + Simulator.SCORE_BONUS, style);
 			}
-			if (global::Simulator.state == global::Simulator.STATE_PAUSED)
+			if (Simulator.state == Simulator.STATE_PAUSED)
 			{
 				GUI.skin = this.interfaceWindowPopup;
 				GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
@@ -357,7 +357,7 @@ public class GraphicsInterface : MonoBehaviour
 			}
 			else
 			{
-				if (global::GraphicsInterface.showPerfect)
+				if (GraphicsInterface.showPerfect)
 				{
 					this.SetFont(FontsManager.FONT_BIG);
 					GUI.Label(WindowManager.rectPopupWindow, TextLibrary.GetString(TextLibrary.TEXT_PERFECT), style);
@@ -366,7 +366,7 @@ public class GraphicsInterface : MonoBehaviour
 				}
 				else
 				{
-					if (global::GraphicsInterface.showGameOver)
+					if (GraphicsInterface.showGameOver)
 					{
 						this.SetFont(FontsManager.FONT_BIG);
 						GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
@@ -375,7 +375,7 @@ public class GraphicsInterface : MonoBehaviour
 				}
 			}
 		}
-		if (global::Simulator.state == global::Simulator.STATE_OPENING)
+		if (Simulator.state == Simulator.STATE_OPENING)
 		{
 			if (this.simulator.isBossLevel)
 			{
@@ -384,7 +384,7 @@ public class GraphicsInterface : MonoBehaviour
 		}
 		else
 		{
-			if (global::Simulator.state == global::Simulator.STATE_BOSS_INFO)
+			if (Simulator.state == Simulator.STATE_BOSS_INFO)
 			{
 				object obj = this.bossTextures[this.simulator.bossLevel - 1];
 				if (!(obj is Sprite))
@@ -406,7 +406,7 @@ public class GraphicsInterface : MonoBehaviour
 			}
 			else
 			{
-				if (global::Simulator.state == global::Simulator.STATE_SAVE_PROGRESS)
+				if (Simulator.state == Simulator.STATE_SAVE_PROGRESS)
 				{
 					GUI.skin = this.interfaceWindowPopup;
 					GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
@@ -414,7 +414,7 @@ public class GraphicsInterface : MonoBehaviour
 				}
 				else
 				{
-					if (global::Simulator.state == global::Simulator.STATE_RETRY)
+					if (Simulator.state == Simulator.STATE_RETRY)
 					{
 						GUI.skin = this.interfaceWindowPopup;
 						GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
@@ -422,7 +422,7 @@ public class GraphicsInterface : MonoBehaviour
 					}
 					else
 					{
-						if (global::Simulator.state == global::Simulator.STATE_POST)
+						if (Simulator.state == Simulator.STATE_POST)
 						{
 							GUI.skin = this.interfaceWindowPopup;
 							GUI.DrawTexture(WindowManager.rectScreen, this.blackAlpha, ScaleMode.StretchToFill);
@@ -456,7 +456,7 @@ public class GraphicsInterface : MonoBehaviour
 	{
 		this.canvasInfoBoss.SetActive(false);
 		Time.timeScale = 1f;
-		global::Simulator.state = global::Simulator.STATE_PLAYING;
+		Simulator.state = Simulator.STATE_PLAYING;
 		this.showingFade = false;
 	}
 

@@ -79,7 +79,7 @@ public class ImpactManagerForComplex : MonoBehaviour
 			{
 				if (collision.gameObject.tag == "ship")
 				{
-					if (global::Simulator.state == global::Simulator.STATE_PLAYING)
+					if (Simulator.state == Simulator.STATE_PLAYING)
 					{
 						this.ReceivingShipImpact();
 						Ship ship = (Ship)collision.gameObject.GetComponent("Ship");
@@ -90,7 +90,7 @@ public class ImpactManagerForComplex : MonoBehaviour
 				{
 					if (!this.isNuclearMissile && collision.gameObject.tag == "counter")
 					{
-						global::Simulator.COUNTER_EFFECTIVE++;
+						Simulator.COUNTER_EFFECTIVE++;
 						EffectManager.PlaySound(SoundsLibrary.EXPLOSION_UNDERWATER);
 						this.ReceivingImpact();
 						UnityEngine.Object.Destroy(collision.gameObject);

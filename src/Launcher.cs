@@ -24,9 +24,9 @@ public class Launcher : MonoBehaviour
 
 	public virtual void Launch()
 	{
-		if (submarine.IsAlive() && global::Simulator.SHIP_ALIVE && global::Simulator.state == global::Simulator.STATE_PLAYING)
+		if (submarine.IsAlive() && Simulator.SHIP_ALIVE && Simulator.state == Simulator.STATE_PLAYING)
 		{
-			if (UnityEngine.Random.Range(0, 100) > 50 + global::GameManager.currentLevel / 10)
+			if (UnityEngine.Random.Range(0, 100) > 50 + GameManager.currentLevel / 10)
 			{
 				UnityEngine.Object.Instantiate(this.@object, this.transform.position, this.@object.transform.rotation);
 				if (this.@object.transform.tag == "missile_nuclear")

@@ -83,7 +83,7 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void FadeOnFinished()
 	{
-		this.loadingText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(TextLibrary.GetString(TextLibrary.TEXT_LEVEL), " "), (object)GameManager.currentLevel), "\n"), TextLibrary.GetString(TextLibrary.TEXT_LOADING));
+		this.loadingText.text = TextLibrary.GetString(TextLibrary.TEXT_LEVEL) + " " + GameManager.currentLevel + "\n" + TextLibrary.GetString(TextLibrary.TEXT_LOADING);
 		this.loadingText.gameObject.SetActive(true);
 		Application.LoadLevel(GameManager.LOAD_LEVELS);
 	}

@@ -159,7 +159,7 @@ public class Ship : MonoBehaviour
 					GameManager.currentNuclears = GameManager.currentNuclears + 2;
 				}
 
-				Debug.Log(RuntimeServices.op_Addition("recibo impacto con pow ", powManager.powType));
+				Debug.Log("recibo impacto con pow " + powManager.powType);
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}
 			else if (collision.gameObject.tag == "submarine")
