@@ -141,9 +141,9 @@ public class GameManager : MonoBehaviour
           {
               GameManager.storedLevel = 0;
               GameManager.storedScore = 1;
-              GameManager.storedLifes = 10;
-              GameManager.storedCounters = 10;
-              GameManager.storedNuclears = 10;
+              GameManager.storedLifes = GameManager.INITIAL_LIFES;
+              GameManager.storedCounters = GameManager.INITIAL_COUNTERS;
+              GameManager.storedNuclears = GameManager.INITIAL_NUCLEARS;
               GameManager.allowContinue = false;
           }
           if (UnityEngine.PlayerPrefs.HasKey("rankedScore"))
@@ -211,9 +211,9 @@ public class GameManager : MonoBehaviour
   {
       GameManager.currentLevel = 1;
       GameManager.currentScore = 0;
-      GameManager.currentLifes = 10;
-      GameManager.currentCounters = 10;
-      GameManager.currentNuclears = 10;
+      GameManager.currentLifes = GameManager.INITIAL_LIFES;
+      GameManager.currentCounters = GameManager.INITIAL_COUNTERS;
+      GameManager.currentNuclears = GameManager.INITIAL_NUCLEARS;
       return;
   }
 

@@ -71,7 +71,7 @@ public class MainMenu : MonoBehaviour
 		}
 		if (!this.musicPlaying)
 		{
-			MusicManager.Play(0);
+			MusicManager.Play(SoundsLibrary.MUSIC_MAIN_MENU);
 			this.musicPlaying = true;
 		}
 	}

@@ -94,7 +94,7 @@ public class Submarine : MonoBehaviour
 					ReceivingImpact(this.transform.position.x, this.transform.position.y);
 				
 				float positionY = this.transform.position.y;
-				if(positionY > 15)
+				if(positionY > Simulator.BOUND_TOP)
 					StartCoroutine(LaunchGoDown());
 				else if(positionY < 7)
 					StartCoroutine(LaunchGoUp());
